@@ -1,0 +1,66 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using System.Drawing.Text;
+
+namespace Pridario.Controls.Harmonica
+{
+	[ToolboxItem(false)]
+	public class HarmonicaNodeButton : System.Windows.Forms.Control
+	{
+		private Rectangle rect;
+		private Brush brushColor;
+		
+		public HarmonicaNodeButton() {}
+		
+		public HarmonicaNodeButton(Control parent) : base() {
+			// Takes the parent's full client width and a fixed height of 20.
+			this.Size = new Size(parent.ClientRectangle.Width, 20);
+			this.Location = new Point(parent.Location.X, parent.Location.Y);
+		}
+
+		protected override void OnPaint(PaintEventArgs e) {
+			base.OnPaint (e);
+			Graphics g = e.Graphics;
+			StringFormat strFormat = new StringFormat();
+			strFormat.Alignment = StringAlignment.Center;
+			strFormat.LineAlignment = StringAlignment.Center;
+			// BrushColor is read before Rect, and its first read is what sets Rect.
+			g.FillRectangle(BrushColor, Rect);
+			g.DrawString(Text, this.Font, Brushes.Black, 
+				new RectangleF(Location.X, Location.Y, Size.Width, Size.Height), 
+				strFormat);
+			Rectangle rec = Rect;
+			// Shrinks by one so the 1-pixel border stays inside. A 100 by 20 rectangle is outlined
+			// from 0 to 99 and from 0 to 19.
+			rec.Width -=1;
+			rec.Height -=1;
+			Pen p = new Pen(Color.Black, 1);
+			p.DashStyle = DashStyle.Solid;
+			g.DrawRectangle(p,rec);
+		}
+		
+		private Rectangle Rect {
+			get{ return this.rect;}
+			set{ this.rect = value; }
+		}
+		
+		/// <summary>
+		/// Built once from BackColor, and Rect is built with it at that moment.
+		/// </summary>
+		private Brush BrushColor {
+			get{
+				if(this.brushColor == null) {
+					this.brushColor = new SolidBrush(this.BackColor);
+					this.RecreateRectangle();
+				}
+				return this.brushColor;
+			}
+		}
+		
+		private void RecreateRectangle() {
+			this.Rect = new Rectangle(Location, Size);
+		}
+	}
+}
