@@ -229,6 +229,9 @@ namespace Pridario.Controls.NavigationPane
             // removed as well.
             this.controlSelector.NodeContainer.Panel1.Controls.Clear();
             this.controlSelector.NodeContainer.Panel2.Controls.Clear();
+            // Nothing is shown now, so the next item added is shown again.
+            this.controlSelector.CurrentControl = null;
+            this.controlSelector.ResetSplitterdistance();
             // A zero-length array, not null, is left behind; Count reports 0 either way.
             this.listItems = new NavigationPaneItem[0];
         }
@@ -362,6 +365,7 @@ namespace Pridario.Controls.NavigationPane
 
                 controlSelector.NodeContainer.ResumeLayout(false);
                 controlSelector.NodeContainer.PerformLayout();
+                controlSelector.ResetSplitterdistance();
 
             }
             else
@@ -433,6 +437,7 @@ namespace Pridario.Controls.NavigationPane
                         controlSelector.NodeContainer.Panel2.Controls.Remove(listItems[i].DisplayControl);     
                         controlSelector.NodeContainer.ResumeLayout(false);
                         controlSelector.NodeContainer.PerformLayout();
+                        controlSelector.ResetSplitterdistance();
                     }
                 }
                 listItems = tmpArray;
@@ -502,6 +507,7 @@ namespace Pridario.Controls.NavigationPane
                         // Continue drawing.
                         controlSelector.NodeContainer.ResumeLayout(false);
                         controlSelector.NodeContainer.PerformLayout();
+                        controlSelector.ResetSplitterdistance();
                     }
                 }
                 listItems = tmpArray;
@@ -559,9 +565,9 @@ namespace Pridario.Controls.NavigationPane
                     throw new ArgumentOutOfRangeException("The index is out of range.");
                 }
 
-                // The target needs Count - index + 1 slots; for example, with 5 items and index 2
-                // it must hold at least 4.
-                if( array.Length < Count - index + 1 )
+                // The target needs Count - index slots; for example, with 5 items and index 2 it
+                // must hold at least 3.
+                if( array.Length < Count - index )
                 {
                     throw new ArgumentException("Array cannot hold all values.");
                 }

@@ -55,6 +55,7 @@ namespace Pridario.Controls.NavigationPane
 			// Overlay lets the left-aligned image and the right-aligned text share the same area
 			// of the button.
 			this.toolStripButton.TextImageRelation = TextImageRelation.Overlay;
+			this.toolStripButton.Click += new EventHandler(this.toolStripButton_Click);
 			
 			this.toolStrip.ResumeLayout(false);
 			this.toolStrip.PerformLayout();
