@@ -29,7 +29,7 @@ namespace Pridario.Controls.Harmonica
 			// BrushColor is read before Rect, and its first read is what sets Rect.
 			g.FillRectangle(BrushColor, Rect);
 			g.DrawString(Text, this.Font, Brushes.Black, 
-				new RectangleF(Location.X, Location.Y, Size.Width, Size.Height), 
+				new RectangleF(0, 0, Size.Width, Size.Height), 
 				strFormat);
 			Rectangle rec = Rect;
 			// Shrinks by one so the 1-pixel border stays inside. A 100 by 20 rectangle is outlined
@@ -60,7 +60,8 @@ namespace Pridario.Controls.Harmonica
 		}
 		
 		private void RecreateRectangle() {
-			this.Rect = new Rectangle(Location, Size);
+			// Painting is in the button's own coordinates, so the rectangle starts at (0,0).
+			this.Rect = new Rectangle(Point.Empty, Size);
 		}
 	}
 }

@@ -136,8 +136,9 @@ namespace Pridario.Controls.Harmonica
         /// </summary>
         public void Clear()
         {
-            // Only the array is emptied; nodes already added stay in the Harmonica's controls.
+            // The array is emptied, and the nodes and their buttons leave the Harmonica.
             this.nodes = new HarmonicaNode[0];
+            this.harmonica.Controls.Clear();
         }
 
         /// <summary>
@@ -212,8 +213,7 @@ namespace Pridario.Controls.Harmonica
 
                 HarmonicaNode[] tmpArray = new HarmonicaNode[this.nodes.Length + 1];
                 int listIndex = 0;
-                // With old [A,B] and index 0 the result is [value,A,B]; only the array changes, no
-                // control is added or moved.
+                // With old [A,B] and index 0 the result is [value,A,B].
                 for (int i = 0; i < tmpArray.Length; i++)
                 {
                     if (index == i)
@@ -226,9 +226,9 @@ namespace Pridario.Controls.Harmonica
                         listIndex++;
                     }
                 }
-                // The inserted node is not added to the Harmonica's controls, and no button
-                // position is changed.
+                // The inserted node joins the Harmonica, which stacks the buttons in the new order.
                 this.nodes = tmpArray;
+                this.harmonica.Controls.Add(value);
             }
             else
             {
@@ -283,9 +283,9 @@ namespace Pridario.Controls.Harmonica
                         arrayIndex++;
                     }
                 }
-                // Only the array changes; the node stays among the Harmonica's controls and other
-                // buttons keep their positions.
+                // The node and its button leave the Harmonica, and the buttons below it move up.
                 this.nodes = tmpArray;
+                this.harmonica.Controls.Remove(value);
             }
             else
             {
@@ -329,8 +329,10 @@ namespace Pridario.Controls.Harmonica
                         arrayIndex++;
                     }
                 }
-                // As in Remove, the controls on the Harmonica are left as they were.
+                // As in Remove, the node and its button leave the Harmonica.
+                HarmonicaNode removedNode = this.nodes[index];
                 this.nodes = tmpArray;
+                this.harmonica.Controls.Remove(removedNode);
             }
             else
             {
@@ -376,9 +378,9 @@ namespace Pridario.Controls.Harmonica
                     throw new ArgumentOutOfRangeException("The index is out of range.");
                 }
 
-                // The target needs Count - index + 1 slots; with 4 nodes and index 1 it must hold
-                // at least 4.
-                if (array.Length < this.Count - index + 1)
+                // The target needs Count - index slots; with 4 nodes and index 1 it must hold at
+                // least 3.
+                if (array.Length < this.Count - index)
                 {
                     throw new ArgumentException("Array cannot hold all values.");
                 }
