@@ -160,6 +160,8 @@ namespace Pridario.Controls.CollapsibleControl
                                 listItems[listItems.Length - 1].OnResize);
                             collapsibleControl.ControlResize += new CollapsibelControlResizeEventHandler(
                                 listItems[listItems.Length - 1].Header.OnResize);
+                            listItems[listItems.Length - 1].Header.ListHeaderStateChanged +=
+                                new ListHeaderStateChangedEventHandler(collapsibleControl.ListHeaderStateChanged);
 
                             collapsibleControl.Panel.Controls.Add(listItems[listItems.Length - 1].Header);
                             collapsibleControl.Panel.Controls.Add(listItems[listItems.Length - 1]);
@@ -167,6 +169,8 @@ namespace Pridario.Controls.CollapsibleControl
                         #endregion update Window Controls
                     }
                 }
+                // As in Add, the sections are fitted and stacked at once.
+                collapsibleControl.Panel_Resize(null, new EventArgs());
                 collapsibleControl.Panel.ResumeLayout(false);
                 collapsibleControl.Panel.PerformLayout();
             }
@@ -256,14 +260,15 @@ namespace Pridario.Controls.CollapsibleControl
             {
                 if (listItems == null)
                 {
-                    listItems = new CollapsibleItem[1];
+                    listItems = new CollapsibleItem[0];
                 }
 
-                CollapsibleItem[] tempList = new CollapsibleItem[listItems.Length];
+                // The new array is one longer, so [a, b, c] with x inserted at 1 gives [a, x, b, c].
+                CollapsibleItem[] tempList = new CollapsibleItem[listItems.Length + 1];
 
                 //Resort list an insert node
                 int j = 0;
-                for (int i = 0; i < listItems.Length; i++)
+                for (int i = 0; i < tempList.Length; i++)
                 {
                     if (index == i)
                     {
@@ -283,32 +288,33 @@ namespace Pridario.Controls.CollapsibleControl
                 // so the on-screen order follows the new array order.
                 collapsibleControl.Panel.SuspendLayout();
 
-                foreach (Control control in collapsibleControl.Panel.Controls)
+                foreach (CollapsibleItem item in listItems)
                 {
-                    if ((control is CollapsibleItem) || (control is CollapsibleItemHeader))
-                    {
-                        collapsibleControl.ControlResize -= new CollapsibelControlResizeEventHandler(
-                            listItems[listItems.Length - 1].OnResize);
-                        collapsibleControl.ControlResize -= new CollapsibelControlResizeEventHandler(
-                            listItems[listItems.Length - 1].Header.OnResize);
+                    collapsibleControl.ControlResize -= new CollapsibelControlResizeEventHandler(
+                        item.OnResize);
+                    collapsibleControl.ControlResize -= new CollapsibelControlResizeEventHandler(
+                        item.Header.OnResize);
 
-                        collapsibleControl.Panel.Controls.Remove(control);
-                    }
+                    collapsibleControl.Panel.Controls.Remove(item.Header);
+                    collapsibleControl.Panel.Controls.Remove(item);
                 }
                 #endregion update Window Controls
 
                 foreach (CollapsibleItem itemHeader in listItems)
                 {
                     collapsibleControl.ControlResize += new CollapsibelControlResizeEventHandler(
-                        listItems[listItems.Length - 1].OnResize);
+                        itemHeader.OnResize);
                     collapsibleControl.ControlResize += new CollapsibelControlResizeEventHandler(
-                        listItems[listItems.Length - 1].Header.OnResize);
+                        itemHeader.Header.OnResize);
 
                     collapsibleControl.Panel.Controls.Add(itemHeader.Header);
                     collapsibleControl.Panel.Controls.Add(itemHeader);
                 }
+                value.Header.ListHeaderStateChanged +=
+                    new ListHeaderStateChangedEventHandler(collapsibleControl.ListHeaderStateChanged);
 
                 #region update Window Controls
+                collapsibleControl.Panel_Resize(null, new EventArgs());
                 collapsibleControl.Panel.ResumeLayout(false);
                 collapsibleControl.Panel.PerformLayout();
                 #endregion update Window Controls
@@ -384,6 +390,8 @@ namespace Pridario.Controls.CollapsibleControl
 
                 listItems = tempList;
 
+                // The sections below the removed one move up.
+                collapsibleControl.Panel_Resize(null, new EventArgs());
                 collapsibleControl.Panel.ResumeLayout(false);
                 collapsibleControl.Panel.PerformLayout();
             }
@@ -445,6 +453,8 @@ namespace Pridario.Controls.CollapsibleControl
 
                 listItems = tempList;
 
+                // The sections below the removed one move up.
+                collapsibleControl.Panel_Resize(null, new EventArgs());
                 collapsibleControl.Panel.ResumeLayout(false);
                 collapsibleControl.Panel.PerformLayout();
             }
