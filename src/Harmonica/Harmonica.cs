@@ -49,7 +49,7 @@ namespace Pridario.Controls.Harmonica
 			base.OnLayout(levent);
 			int top = 0;
 			foreach(HarmonicaNode node in this.nodes) {
-				node.NodeButton.SetBounds(0, top, this.Width, 20);
+				node.NodeButton.Top = top;
 				top += 20;
 				node.Visible = node == this.openNode;
 				if(node == this.openNode) {
