@@ -83,10 +83,6 @@ namespace Pridario.Controls.NavigationPane
 
 		private void Panel2_ControlAdded(object sender, ControlEventArgs e) {
 			e.Control.Dock = DockStyle.Fill;
-			// Insert puts every display control into Panel2; the shown one stays in front.
-			if(this.CurrentControl != null) {
-				this.CurrentControl.BringToFront();
-			}
 		}
 	}
 }

@@ -160,6 +160,9 @@ namespace Pridario.Controls.NavigationPane
                     // null.
                     if( range[i] != null )
                     {
+                        // As in Add, the item takes the pane's current width.
+                        range[i].Width = this.controlSelector.Width;
+
                         // Add new element to list.
                         AddEmptyNodeToList();
                         listItems[listItems.Length-1] = range[i];
@@ -174,6 +177,7 @@ namespace Pridario.Controls.NavigationPane
                             // Add button to NavigationPane.
                             controlSelector.NodeContainer.Panel1.Controls.Add(
                                 listItems[listItems.Length -1].Button);
+                            listItems[listItems.Length-1].DisplayControl.Dock = DockStyle.Fill;
 
                             // Add event to navigation button
                             this.listItems[this.listItems.Length - 1].PaneClick += new NavigationButtonClickEventHandler(this.controlSelector.navigationButton_Click);
@@ -343,8 +347,7 @@ namespace Pridario.Controls.NavigationPane
                     {
                     }
                 }
-                // The shown control is cleared too, since every display control is added back
-                // below.
+                // The shown control is cleared too, and added back alone below.
                 controlSelector.NodeContainer.Panel1.Controls.Clear();
                 controlSelector.NodeContainer.Panel2.Controls.Clear();
 
@@ -354,14 +357,18 @@ namespace Pridario.Controls.NavigationPane
                     // Buttons are added in array order, which gives the order they appear in the
                     // button panel.
                     controlSelector.NodeContainer.Panel1.Controls.Add(item.Button);
-                    // Unlike Add, this adds every item's display control to Panel2, not only the
-                    // current control.
-                    controlSelector.NodeContainer.Panel2.Controls.Add(item.DisplayControl);
                     // Each handler is added exactly once here, having been removed for all items
                     // above.
                     item.PaneClick += new NavigationButtonClickEventHandler(controlSelector.navigationButton_Click);
 
                 }
+                // As in Add, Panel2 shows only the current control, and an empty pane shows the
+                // inserted item's.
+                if( controlSelector.CurrentControl == null )
+                {
+                    controlSelector.CurrentControl = value.DisplayControl;
+                }
+                controlSelector.NodeContainer.Panel2.Controls.Add(controlSelector.CurrentControl);
 
                 controlSelector.NodeContainer.ResumeLayout(false);
                 controlSelector.NodeContainer.PerformLayout();
@@ -408,6 +415,12 @@ namespace Pridario.Controls.NavigationPane
             // Make sure list is not null.
             if( this.listItems != null && this.listItems.Length >= 1)
             {                           
+                // A value that is not in the list leaves it as it is.
+                if( !Contains(value) )
+                {
+                    return;
+                }
+
                 // Create a new list with one less element.
                 NavigationPaneItem[] tmpArray = new NavigationPaneItem[listItems.Length - 1];
                 // Write position in the smaller array; it moves only when an item is kept.
@@ -433,8 +446,12 @@ namespace Pridario.Controls.NavigationPane
                         // Remove node from visual control.
                         controlSelector.NodeContainer.Panel1.Controls.Remove(listItems[i].Button);
                         // Removing the display control from Panel2 does nothing further if it was
-                        // not the one being shown.
+                        // not the one being shown; if it was, nothing is shown until a click.
                         controlSelector.NodeContainer.Panel2.Controls.Remove(listItems[i].DisplayControl);     
+                        if( controlSelector.CurrentControl == listItems[i].DisplayControl )
+                        {
+                            controlSelector.CurrentControl = null;
+                        }
                         controlSelector.NodeContainer.ResumeLayout(false);
                         controlSelector.NodeContainer.PerformLayout();
                         controlSelector.ResetSplitterdistance();
@@ -467,9 +484,9 @@ namespace Pridario.Controls.NavigationPane
             // Make sure list is not null.
             if( listItems != null && listItems.Length >= 1)
             {
-                // Only an index past the end is rejected here; for example, with 4 items an index
-                // of 4 or more throws.
-                if( listItems.Length - 1 < index )
+                // An index below 0 or past the end is rejected; for example, with 4 items an
+                // index of 4 or more throws.
+                if( listItems.Length - 1 < index || index < 0 )
                 {
                     throw new ArgumentOutOfRangeException("Index is out of range.");
                 }
@@ -501,8 +518,12 @@ namespace Pridario.Controls.NavigationPane
                         // Remove node from visual control.
                         controlSelector.NodeContainer.Panel1.Controls.Remove(listItems[i].Button);
                         // The removed item's display control leaves Panel2 whether or not it was
-                        // the one being shown.
+                        // the one being shown; if it was, nothing is shown until a click.
                         controlSelector.NodeContainer.Panel2.Controls.Remove(listItems[i].DisplayControl);
+                        if( controlSelector.CurrentControl == listItems[i].DisplayControl )
+                        {
+                            controlSelector.CurrentControl = null;
+                        }
                         
                         // Continue drawing.
                         controlSelector.NodeContainer.ResumeLayout(false);
@@ -554,28 +575,25 @@ namespace Pridario.Controls.NavigationPane
         /// <param name="index">Index in Array to copy to.</param>
         public void CopyTo(Array array, int index)
         {
-            // Items are copied starting from listItems[index] and written to the target array
-            // starting at position 0.
+            // Every item is copied, the first to array[index] and the rest after it.
             if(listItems != null)
             {
-                // The index must point at an existing item, so an empty collection always throws
-                // here.
-                if(index < 0 || index >= listItems.Length )
+                // The index must lie within the target array; an empty collection copies nothing.
+                if(index < 0 || index > array.Length )
                 {
                     throw new ArgumentOutOfRangeException("The index is out of range.");
                 }
 
-                // The target needs Count - index slots; for example, with 5 items and index 2 it
-                // must hold at least 3.
-                if( array.Length < Count - index )
+                // The target needs index + Count slots; for example, with 5 items and index 2 it
+                // must hold at least 7.
+                if( array.Length - index < Count )
                 {
                     throw new ArgumentException("Array cannot hold all values.");
                 }
                 int arrayIndex = 0;
-                for(; index < listItems.Length; index++)
+                for(; arrayIndex < listItems.Length; arrayIndex++)
                 {
-                    array.SetValue(listItems[index], arrayIndex) ;
-                    arrayIndex++;
+                    array.SetValue(listItems[arrayIndex], index + arrayIndex) ;
                 }
             }
             else

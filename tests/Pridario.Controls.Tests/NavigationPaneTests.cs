@@ -84,7 +84,9 @@ namespace Tests
 				pane.Items.AddRange(new NavigationPaneItem[] { a, b, c });
 
 				pane.Items.Insert(1, x);
+				pane.Items.Remove(Item("stranger"));
 				Assert.Equal(new[] { a.Button, x.Button, b.Button, c.Button }, ButtonsTopToBottom(pane));
+				Assert.Equal(new Control[] { a.DisplayControl }, pane.NodeContainer.Panel2.Controls.Cast<Control>());
 				Assert.Equal(ButtonsTopToBottom(pane).Sum(button => button.Height), pane.NodeContainer.SplitterDistance);
 
 				pane.Items.Remove(a);
@@ -118,16 +120,18 @@ namespace Tests
 		}
 
 		[Fact]
-		public void CopyToTakesAnArrayOfExactlyTheCopiedLength() {
+		public void CopyToWritesEveryItemFromTheArraysIndex() {
 			NavigationPane pane = new NavigationPane();
 			NavigationPaneItem[] items = { Item("a"), Item("b"), Item("c") };
 			pane.Items.AddRange(items);
-			NavigationPaneItem[] copy = new NavigationPaneItem[2];
+			NavigationPaneItem[] copy = new NavigationPaneItem[4];
 
 			pane.Items.CopyTo(copy, 1);
 
-			Assert.Equal(new[] { items[1], items[2] }, copy);
-			Assert.Throws<ArgumentException>(() => pane.Items.CopyTo(new NavigationPaneItem[1], 1));
+			Assert.Equal(new[] { null, items[0], items[1], items[2] }, copy);
+			Assert.Throws<ArgumentException>(() => pane.Items.CopyTo(new NavigationPaneItem[3], 1));
+			pane.Items.Clear();
+			pane.Items.CopyTo(new NavigationPaneItem[0], 0);
 		}
 	}
 }
