@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -31,6 +32,7 @@ namespace Pridario.Controls.Harmonica
 			g.DrawString(Text, this.Font, Brushes.Black, 
 				new RectangleF(0, 0, Size.Width, Size.Height), 
 				strFormat);
+			strFormat.Dispose();
 			Rectangle rec = Rect;
 			// Shrinks by one so the 1-pixel border stays inside. A 100 by 20 rectangle is outlined
 			// from 0 to 99 and from 0 to 19.
@@ -39,6 +41,23 @@ namespace Pridario.Controls.Harmonica
 			Pen p = new Pen(Color.Black, 1);
 			p.DashStyle = DashStyle.Solid;
 			g.DrawRectangle(p,rec);
+			p.Dispose();
+		}
+
+		protected override void OnResize(EventArgs e) {
+			base.OnResize(e);
+			// The paint rectangle follows the button's size, and the whole button is painted again.
+			this.RecreateRectangle();
+			this.Invalidate();
+		}
+
+		protected override void OnBackColorChanged(EventArgs e) {
+			base.OnBackColorChanged(e);
+			// The next paint builds the brush again from the new BackColor.
+			if(this.brushColor != null) {
+				this.brushColor.Dispose();
+				this.brushColor = null;
+			}
 		}
 		
 		private Rectangle Rect {
@@ -47,7 +66,8 @@ namespace Pridario.Controls.Harmonica
 		}
 		
 		/// <summary>
-		/// Built once from BackColor, and Rect is built with it at that moment.
+		/// Built from BackColor on first use and after each BackColor change, and Rect is built
+		/// with it at that moment.
 		/// </summary>
 		private Brush BrushColor {
 			get{

@@ -270,6 +270,12 @@ namespace Pridario.Controls.Harmonica
             // Make sure list is not null.
             if (this.nodes != null && this.nodes.Length >= 1)
             {
+                // A node that is not in the list leaves it as it is.
+                if (!this.Contains(value))
+                {
+                    return;
+                }
+
                 // Create a new list with one less element.
                 HarmonicaNode[] tmpArray = new HarmonicaNode[this.nodes.Length - 1];
                 // Write position in the smaller array; it moves only for kept nodes.
@@ -310,9 +316,9 @@ namespace Pridario.Controls.Harmonica
             // Make sure list is not null.
             if (this.nodes != null && this.nodes.Length >= 1)
             {
-                // Only an index past the end is rejected; with 3 nodes an index of 3 or more
-                // throws.
-                if (this.nodes.Length - 1 < index)
+                // An index below 0 or past the end is rejected; with 3 nodes an index of 3 or
+                // more throws.
+                if (this.nodes.Length - 1 < index || index < 0)
                 {
                     throw new ArgumentOutOfRangeException("Index is out of range.");
                 }
@@ -371,26 +377,25 @@ namespace Pridario.Controls.Harmonica
         {
             if (this.nodes != null)
             {
-                // The start index must point at an existing node, so an empty collection throws
-                // here.
-                if (index < 0 || index >= this.nodes.Length)
+                // The start index must lie within the target array; an empty collection copies
+                // nothing.
+                if (index < 0 || index > array.Length)
                 {
                     throw new ArgumentOutOfRangeException("The index is out of range.");
                 }
 
-                // The target needs Count - index slots; with 4 nodes and index 1 it must hold at
-                // least 3.
-                if (array.Length < this.Count - index)
+                // The target needs index + Count slots; with 4 nodes and index 1 it must hold at
+                // least 5.
+                if (array.Length - index < this.Count)
                 {
                     throw new ArgumentException("Array cannot hold all values.");
                 }
 
                 int arrayIndex = 0;
-                // Copying starts at nodes[index] and writes to the target array from position 0.
-                for (; index < this.nodes.Length; index++)
+                // Every node is copied, the first to array[index] and the rest after it.
+                for (; arrayIndex < this.nodes.Length; arrayIndex++)
                 {
-                    array.SetValue(this.nodes[index], arrayIndex);
-                    arrayIndex++;
+                    array.SetValue(this.nodes[arrayIndex], index + arrayIndex);
                 }
             }
             else

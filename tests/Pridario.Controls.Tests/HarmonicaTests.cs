@@ -48,6 +48,13 @@ namespace Tests
 				Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(0, 10).ToArgb());
 				Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(199, 19).ToArgb());
 				Assert.Contains(Enumerable.Range(80, 40), x => bitmap.GetPixel(x, 10).GetBrightness() < 0.5f);
+
+				nodes[2].NodeButton.Width = 150;
+				nodes[2].NodeButton.BackColor = Color.White;
+				nodes[2].NodeButton.DrawToBitmap(bitmap, new Rectangle(0, 0, 200, 20));
+
+				Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(149, 19).ToArgb());
+				Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(5, 5).ToArgb());
 			}
 		}
 
@@ -80,6 +87,7 @@ namespace Tests
 				harmonica.Nodes.AddRange(new[] { a, b, c });
 
 				harmonica.Nodes.Insert(1, x);
+				harmonica.Nodes.Remove(Node("stranger"));
 				Assert.Equal(new[] { 0, 20, 40, 60 }, ButtonTops(a, x, b, c));
 				Assert.Same(harmonica, x.NodeButton.Parent);
 
@@ -95,16 +103,18 @@ namespace Tests
 		}
 
 		[Fact]
-		public void CopyToTakesAnArrayOfExactlyTheCopiedLength() {
+		public void CopyToWritesEveryNodeFromTheArraysIndex() {
 			Harmonica harmonica = new Harmonica();
 			HarmonicaNode[] nodes = { Node("a"), Node("b"), Node("c") };
 			harmonica.Nodes.AddRange(nodes);
-			HarmonicaNode[] copy = new HarmonicaNode[2];
+			HarmonicaNode[] copy = new HarmonicaNode[4];
 
 			harmonica.Nodes.CopyTo(copy, 1);
 
-			Assert.Equal(new[] { nodes[1], nodes[2] }, copy);
-			Assert.Throws<ArgumentException>(() => harmonica.Nodes.CopyTo(new HarmonicaNode[1], 1));
+			Assert.Equal(new[] { null, nodes[0], nodes[1], nodes[2] }, copy);
+			Assert.Throws<ArgumentException>(() => harmonica.Nodes.CopyTo(new HarmonicaNode[3], 1));
+			harmonica.Nodes.Clear();
+			harmonica.Nodes.CopyTo(new HarmonicaNode[0], 0);
 		}
 	}
 }
