@@ -149,6 +149,8 @@ namespace Pridario.Controls.CollapsibleControl
                     // Null entries are skipped, so adding [a, null, b] adds two items.
                     if (range[i] != null)
                     {
+                        // As in Add, the section takes the control's current width.
+                        range[i].Width = collapsibleControl.Width;
                         AddEmptyNodeToList();
                         listItems[listItems.Length - 1] = range[i];
 
@@ -358,6 +360,12 @@ namespace Pridario.Controls.CollapsibleControl
             // Removing from an empty or null list throws, even when the value is not present.
             if (listItems != null && listItems.Length >= 1)
             {
+                // An item that is not in the list leaves it as it is.
+                if (!Contains(value))
+                {
+                    return;
+                }
+
                 CollapsibleItem[] tempList = new CollapsibleItem[listItems.Length - 1];
 
                 //Resort node list an remove the node
@@ -417,9 +425,9 @@ namespace Pridario.Controls.CollapsibleControl
             else
               if (listItems != null && listItems.Length >= 1)
             {
-                // Only the upper bound is checked. For a list of 3, index 3 throws
+                // Both bounds are checked. For a list of 3, index 3 or -1 throws
                 // ArgumentOutOfRangeException.
-                if ((listItems.Length - 1) < index)
+                if ((listItems.Length - 1) < index || index < 0)
                 {
                     throw new ArgumentOutOfRangeException("Index is out of range.");
                 }
@@ -488,25 +496,24 @@ namespace Pridario.Controls.CollapsibleControl
         {
             if (listItems != null)
             {
-                // The index is the starting position in this list, not in the target array.
-                // Copying always writes from array position 0.
-                if (index < 0 || index >= listItems.Length)
+                // The index is the position in the target array that takes the first item; an
+                // empty list copies nothing.
+                if (index < 0 || index > array.Length)
                 {
                     throw new ArgumentOutOfRangeException("The index is out of range.");
                 }
 
-                // For a list of 5 with index 2, the target array must hold at least 3 elements.
-                if (array.Length < this.Count - index)
+                // For a list of 5 with index 2, the target array must hold at least 7 elements.
+                if (array.Length - index < this.Count)
                 {
                     throw new ArgumentException("Array cannot hold all values.");
                 }
 
                 int j = 0;
-                while (index < listItems.Length)
+                while (j < listItems.Length)
                 {
-                    array.SetValue(listItems[index], j);
+                    array.SetValue(listItems[j], index + j);
                     j++;
-                    index++;
                 }
             }
             else

@@ -37,6 +37,7 @@ namespace Tests
 			CollapsibleControl control = new CollapsibleControl();
 			using(TestWindow.Show(control, 200, 400)) {
 				CollapsibleItem[] items = { Item("a", 50), Item("b", 60), Item("c", 70) };
+				items[2].StrechStyle = CollapsibleItemStrechStyle.Custom;
 				control.Items.AddRange(items);
 
 				AssertStacked(control, items);
@@ -77,7 +78,11 @@ namespace Tests
 				control.Items.AddRange(new[] { a, b, c });
 
 				control.Items.Insert(1, x);
+				control.Items.Remove(Item("stranger", 50));
 				AssertStacked(control, a, x, b, c);
+				CollapsibleItem[] copy = new CollapsibleItem[5];
+				control.Items.CopyTo(copy, 1);
+				Assert.Equal(new[] { null, a, x, b, c }, copy);
 				form.ClientSize = new System.Drawing.Size(150, 400);
 				Assert.All(new[] { a, x, b, c }, item => Assert.Equal(control.Panel.ClientSize.Width, item.Width));
 
@@ -89,6 +94,7 @@ namespace Tests
 
 				control.Items.Clear();
 				Assert.Empty(control.Panel.Controls);
+				control.Items.CopyTo(new CollapsibleItem[0], 0);
 			}
 		}
 
