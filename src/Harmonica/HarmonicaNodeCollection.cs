@@ -391,11 +391,10 @@ namespace Pridario.Controls.Harmonica
                     throw new ArgumentException("Array cannot hold all values.");
                 }
 
-                int arrayIndex = 0;
                 // Every node is copied, the first to array[index] and the rest after it.
-                for (; arrayIndex < this.nodes.Length; arrayIndex++)
+                for (int i = 0; i < this.nodes.Length; i++)
                 {
-                    array.SetValue(this.nodes[arrayIndex], index + arrayIndex);
+                    array.SetValue(this.nodes[i], index + i);
                 }
             }
             else

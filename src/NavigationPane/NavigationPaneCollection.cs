@@ -177,7 +177,6 @@ namespace Pridario.Controls.NavigationPane
                             // Add button to NavigationPane.
                             controlSelector.NodeContainer.Panel1.Controls.Add(
                                 listItems[listItems.Length -1].Button);
-                            listItems[listItems.Length-1].DisplayControl.Dock = DockStyle.Fill;
 
                             // Add event to navigation button
                             this.listItems[this.listItems.Length - 1].PaneClick += new NavigationButtonClickEventHandler(this.controlSelector.navigationButton_Click);
@@ -590,10 +589,9 @@ namespace Pridario.Controls.NavigationPane
                 {
                     throw new ArgumentException("Array cannot hold all values.");
                 }
-                int arrayIndex = 0;
-                for(; arrayIndex < listItems.Length; arrayIndex++)
+                for(int i = 0; i < listItems.Length; i++)
                 {
-                    array.SetValue(listItems[arrayIndex], index + arrayIndex) ;
+                    array.SetValue(listItems[i], index + i) ;
                 }
             }
             else
