@@ -556,9 +556,10 @@ namespace Pridario.Controls.NavigationPane
             }
             set
             {
-                // Setting an item only replaces the array slot; the pane's buttons, panels and
-                // click handlers are left as they were.
-                listItems[index] = (NavigationPaneItem)value;
+                // The old item leaves the pane as in RemoveAt, and the new one takes its place,
+                // button and click handler included, as in Insert.
+                RemoveAt(index);
+                Insert(index, value);
             }
         }
 
@@ -657,14 +658,14 @@ namespace Pridario.Controls.NavigationPane
         /// Adds a NavigationPaneItem object to the collection.
         /// </summary>
         /// <param name="value">NavigationPaneItem object to add.</param>
-        /// <returns>Returns the new amount of nodes in the group.</returns>
+        /// <returns>Returns the index of the added item.</returns>
         int IList.Add(object value)
         {
             // Anything that is not a NavigationPaneItem, null included, is ignored and 0 is
-            // returned rather than the current count.
+            // returned. An added item is the last, so its index is the new count less one.
             if( value != null && value is NavigationPaneItem )
             {
-                return Add( (NavigationPaneItem)value );
+                return Add( (NavigationPaneItem)value ) - 1;
             }
             return 0;
         }

@@ -80,12 +80,16 @@ namespace Tests
 		public void InsertRemoveAndClearKeepThePaneInStep() {
 			NavigationPane pane = new NavigationPane();
 			using(TestWindow.Show(pane, 200, 400)) {
-				NavigationPaneItem a = Item("a"), b = Item("b"), c = Item("c"), x = Item("x");
+				NavigationPaneItem a = Item("a"), b = Item("b"), c = Item("c"), x = Item("x"), y = Item("y");
 				pane.Items.AddRange(new NavigationPaneItem[] { a, b, c });
 
-				pane.Items.Insert(1, x);
+				pane.Items.Insert(1, y);
+				pane.Items[1] = x;
 				pane.Items.Remove(Item("stranger"));
 				Assert.Equal(new[] { a.Button, x.Button, b.Button, c.Button }, ButtonsTopToBottom(pane));
+				ClickItem(x);
+				Assert.Same(x.DisplayControl, pane.CurrentControl);
+				ClickItem(a);
 				Assert.Equal(new Control[] { a.DisplayControl }, pane.NodeContainer.Panel2.Controls.Cast<Control>());
 				Assert.Equal(ButtonsTopToBottom(pane).Sum(button => button.Height), pane.NodeContainer.SplitterDistance);
 
@@ -100,7 +104,7 @@ namespace Tests
 				Assert.Empty(pane.NodeContainer.Panel2.Controls);
 
 				NavigationPaneItem next = Item("next");
-				pane.Items.Add(next);
+				Assert.Equal(0, ((System.Collections.IList)pane.Items).Add(next));
 				Assert.Same(next.DisplayControl, pane.CurrentControl);
 				Assert.Contains(next.DisplayControl, pane.NodeContainer.Panel2.Controls.Cast<Control>());
 			}
