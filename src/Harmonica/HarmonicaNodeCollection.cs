@@ -361,9 +361,10 @@ namespace Pridario.Controls.Harmonica
             }
             set
             {
-                // Setting a node only replaces the array slot; the Harmonica's controls are not
-                // updated.
-                this.nodes[index] = value;
+                // The old node leaves the Harmonica as in RemoveAt, and the new one joins it in
+                // its place, as in Insert.
+                this.RemoveAt(index);
+                this.Insert(index, value);
             }
         }
 
@@ -461,14 +462,14 @@ namespace Pridario.Controls.Harmonica
         /// Adds a HarmonicaNode object to the collection.
         /// </summary>
         /// <param name="value">HarmonicaNode object to add.</param>
-        /// <returns>Returns the new amount of nodes in the group.</returns>
+        /// <returns>Returns the index of the added node.</returns>
         int IList.Add(object value)
         {
-            // Null or values of other types are ignored and 0 is returned rather than the current
-            // count.
+            // Null or values of other types are ignored and 0 is returned. An added node is the
+            // last, so its index is the new count less one.
             if (value != null && value is HarmonicaNode)
             {
-                return this.Add((HarmonicaNode)value);
+                return this.Add((HarmonicaNode)value) - 1;
             }
             
             return 0;

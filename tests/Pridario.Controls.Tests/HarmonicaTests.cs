@@ -83,11 +83,14 @@ namespace Tests
 		public void InsertRemoveAndClearKeepTheHarmonicaInStep() {
 			Harmonica harmonica = new Harmonica();
 			using(TestWindow.Show(harmonica, 200, 300)) {
-				HarmonicaNode a = Node("a"), b = Node("b"), c = Node("c"), x = Node("x");
-				harmonica.Nodes.AddRange(new[] { a, b, c });
+				HarmonicaNode a = Node("a"), b = Node("b"), c = Node("c"), x = Node("x"), y = Node("y");
+				harmonica.Nodes.AddRange(new[] { a, b });
+				Assert.Equal(2, ((System.Collections.IList)harmonica.Nodes).Add(c));
 
-				harmonica.Nodes.Insert(1, x);
+				harmonica.Nodes.Insert(1, y);
+				harmonica.Nodes[1] = x;
 				harmonica.Nodes.Remove(Node("stranger"));
+				Assert.Null(y.Parent);
 				Assert.Equal(new[] { 0, 20, 40, 60 }, ButtonTops(a, x, b, c));
 				Assert.Same(harmonica, x.NodeButton.Parent);
 
