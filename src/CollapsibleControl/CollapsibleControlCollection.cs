@@ -120,14 +120,14 @@ namespace Pridario.Controls.CollapsibleControl
                 #endregion update Window Controls
             }
 
-            // A null value adds nothing, so for an empty collection the count is 0. Otherwise the
-            // new count is returned, for example 3 after adding a third item.
+            // A null value adds nothing, so for an empty collection 0 is returned. Otherwise the
+            // index of the last item is returned, for example 2 after adding a third item.
             if (listItems == null)
             {
                 return 0;
             }
 
-            return listItems.Length;
+            return listItems.Length - 1;
         }
 
         /// <summary>
@@ -193,6 +193,17 @@ namespace Pridario.Controls.CollapsibleControl
             // Clearing the panel's controls also removes any other child controls of the panel,
             // not only the section headers and bodies.
             collapsibleControl.Panel.SuspendLayout();
+            // As in Remove, the cleared sections stop following the panel's size.
+            if (listItems != null)
+            {
+                foreach (CollapsibleItem item in listItems)
+                {
+                    collapsibleControl.ControlResize -= new CollapsibelControlResizeEventHandler(
+                        item.OnResize);
+                    collapsibleControl.ControlResize -= new CollapsibelControlResizeEventHandler(
+                        item.Header.OnResize);
+                }
+            }
             collapsibleControl.Panel.Controls.Clear();
             collapsibleControl.Panel.ResumeLayout(false);
             collapsibleControl.Panel.PerformLayout();
@@ -481,11 +492,12 @@ namespace Pridario.Controls.CollapsibleControl
             {
                 return listItems[index];
             }
-            // The setter replaces only the array slot and does not touch the panel's controls or
-            // the resize subscriptions.
+            // The old section leaves the panel as in RemoveAt, and the new one takes its place,
+            // with its resize handlers, as in Insert.
             set
             {
-                listItems[index] = value;
+                RemoveAt(index);
+                Insert(index, value);
             }
         }
         #endregion IList

@@ -74,10 +74,11 @@ namespace Tests
 		public void InsertRemoveAndClearKeepTheSectionsStacked() {
 			CollapsibleControl control = new CollapsibleControl();
 			using(Form form = TestWindow.Show(control, 200, 400)) {
-				CollapsibleItem a = Item("a", 50), b = Item("b", 50), c = Item("c", 50), x = Item("x", 50);
+				CollapsibleItem a = Item("a", 50), b = Item("b", 50), c = Item("c", 50), x = Item("x", 50), y = Item("y", 50);
 				control.Items.AddRange(new[] { a, b, c });
 
-				control.Items.Insert(1, x);
+				control.Items.Insert(1, y);
+				control.Items[1] = x;
 				control.Items.Remove(Item("stranger", 50));
 				AssertStacked(control, a, x, b, c);
 				CollapsibleItem[] copy = new CollapsibleItem[5];
@@ -94,6 +95,8 @@ namespace Tests
 
 				control.Items.Clear();
 				Assert.Empty(control.Panel.Controls);
+				form.ClientSize = new System.Drawing.Size(120, 400);
+				Assert.Equal(150, x.Width);
 				control.Items.CopyTo(new CollapsibleItem[0], 0);
 			}
 		}
@@ -106,7 +109,7 @@ namespace Tests
 				CollapsibleItem custom = Item("custom", 100);
 				custom.StrechStyle = CollapsibleItemStrechStyle.Custom;
 				control.Items.Add(strech);
-				control.Items.Add(custom);
+				Assert.Equal(1, control.Items.Add(custom));
 				custom.Width = 80;
 
 				form.ClientSize = new System.Drawing.Size(250, 300);
