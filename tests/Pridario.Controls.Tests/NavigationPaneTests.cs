@@ -87,11 +87,11 @@ namespace Tests
 				pane.Items[1] = x;
 				pane.Items.Remove(Item("stranger"));
 				Assert.Equal(new[] { a.Button, x.Button, b.Button, c.Button }, ButtonsTopToBottom(pane));
+				Assert.Equal(new Control[] { a.DisplayControl }, pane.NodeContainer.Panel2.Controls.Cast<Control>());
+				Assert.Equal(ButtonsTopToBottom(pane).Sum(button => button.Height), pane.NodeContainer.SplitterDistance);
 				ClickItem(x);
 				Assert.Same(x.DisplayControl, pane.CurrentControl);
 				ClickItem(a);
-				Assert.Equal(new Control[] { a.DisplayControl }, pane.NodeContainer.Panel2.Controls.Cast<Control>());
-				Assert.Equal(ButtonsTopToBottom(pane).Sum(button => button.Height), pane.NodeContainer.SplitterDistance);
 
 				pane.Items.Remove(a);
 				pane.Items.RemoveAt(1);
