@@ -357,7 +357,7 @@ namespace Pridario.Controls.Harmonica
             {
                 // The index goes straight to the array, so an index out of range, or any read
                 // while the array is null, throws.
-                return (HarmonicaNode)this.nodes[index];
+                return this.nodes[index];
             }
             set
             {

@@ -552,7 +552,7 @@ namespace Pridario.Controls.NavigationPane
             {
                 // The index goes straight to the array, so an index outside 0..Count-1, or any
                 // read while the array is null, throws.
-                return (NavigationPaneItem)listItems[index];
+                return listItems[index];
             }
             set
             {
