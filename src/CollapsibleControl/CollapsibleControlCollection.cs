@@ -71,7 +71,7 @@ namespace Pridario.Controls.CollapsibleControl
         /// Adds an item to the <see cref="CollapsibleControlCollection"/>.
         /// </summary>
         /// <param name="value"></param>
-        /// <returns>&lt;see cref=&quot;int&quot;/&gt;The position into which the new element was inserted.</returns>
+        /// <returns>The position into which the new element was inserted.</returns>
         [Browsable(true)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public virtual int Add(CollapsibleItem value)
@@ -313,15 +313,15 @@ namespace Pridario.Controls.CollapsibleControl
                 }
                 #endregion update Window Controls
 
-                foreach (CollapsibleItem itemHeader in listItems)
+                foreach (CollapsibleItem item in listItems)
                 {
                     collapsibleControl.ControlResize += new CollapsibelControlResizeEventHandler(
-                        itemHeader.OnResize);
+                        item.OnResize);
                     collapsibleControl.ControlResize += new CollapsibelControlResizeEventHandler(
-                        itemHeader.Header.OnResize);
+                        item.Header.OnResize);
 
-                    collapsibleControl.Panel.Controls.Add(itemHeader.Header);
-                    collapsibleControl.Panel.Controls.Add(itemHeader);
+                    collapsibleControl.Panel.Controls.Add(item.Header);
+                    collapsibleControl.Panel.Controls.Add(item);
                 }
                 value.Header.ListHeaderStateChanged +=
                     new ListHeaderStateChangedEventHandler(collapsibleControl.ListHeaderStateChanged);
